@@ -154,5 +154,14 @@ namespace BeltaBex.Client
             // Modal; blocks the client window until the details form closes.
             _attrForm.ShowDialog();
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _attrForm.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
