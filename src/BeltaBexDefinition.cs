@@ -96,7 +96,6 @@ namespace BeltaBex
 
                 _settingsPanelPlugins.Add(new BeltaBex.Client.BeltaBexSettingsPanelPlugin());
             }
-            var type = EnvironmentManager.Instance.EnvironmentType;
             // The background plugin is added in every environment, and the same singleton instance
             // is handed back on each Init.
             _backgroundPlugins.Add(Background.BeltaBexBackgroundPlugin.Instance);
