@@ -35,7 +35,7 @@ namespace BeltaBex.Client
             highTempLbl.Text = _attrData.IsOverTemp;
             tempValLbl.Text = _attrData.HighTemp;
             timeLbl.Text = _attrData.time.ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss");
-            recognitionPtb.Image = (Image)_attrData.sceneImage;
+            recognitionPtb.Image = _attrData.sceneImage;
 
             // Exact, case-sensitive match: only "TRUE" turns the labels red, and nothing resets
             // them to ControlDark, so red persists across repeated initData calls.
