@@ -138,7 +138,7 @@ namespace BeltaBex.Client
 
 
             // 
-            // MyGroupBox
+            // BeltaBexAttrGroupBox
             // 
             this.Dock = System.Windows.Forms.DockStyle.Top;
             this.Name = "this";
